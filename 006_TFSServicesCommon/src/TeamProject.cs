@@ -52,25 +52,25 @@ namespace TFSServices.Common
 		public System.Collections.Generic.List<BuildType> BuildTypes { get; set; }
 
         /// <summary> 
-        /// Total number of active bugs for this project. 
+        /// Total number of active work items for this project. 
         /// </summary>
-        /// <value>Active bugs</value>
+        /// <value>Active work items</value>
 		[DataMember]
-		public int ActiveBugs { get; set; }
+		public int ActiveItems { get; set; }
 
         /// <summary> 
-        /// Total number of resolved bugs for this project. 
+        /// Total number of resolved work items for this project. 
         /// </summary>
-        /// <value>Resolved bugs</value>
+        /// <value>Resolved work items</value>
 		[DataMember]
-		public int ResolvedBugs { get; set; }
+		public int ResolvedItems { get; set; }
 
         /// <summary> 
-        /// Total number of closed bugs for this project. 
+        /// Total number of closed work items for this project. 
         /// </summary>
-        /// <value>Closed bugs</value>
+        /// <value>Closed work items</value>
 		[DataMember]
-		public int ClosedBugs { get; set; }
+		public int ClosedItems { get; set; }
         #endregion
     }
     #endregion
