@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
 using Xunit;
 
 namespace TfsTool.Tests
@@ -63,6 +64,12 @@ namespace TfsTool.Tests
             Assert.DoesNotContain("Project name", output);
 
             Assert.Contains("An error occured: ", RunClient("nosuchserver", "1"));
+        }
+
+        [Fact]
+        public void TheHostAnswersSilverlightsClientAccessPolicy()
+        {
+            Assert.Contains("<access-policy>", new WebClient().DownloadString("http://localhost:8731/clientaccesspolicy.xml"));
         }
     }
 }
