@@ -9,7 +9,7 @@ using InfoKiosk;
 
 namespace InfoPage
 {
-	public partial class InfoPageControl : UserControl
+	public partial class InfoPageControl : UserControl, IInfoPage
 	{
 		public InfoPageControl()
 		{

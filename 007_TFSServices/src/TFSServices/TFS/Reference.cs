@@ -208,25 +208,6 @@ namespace TFSServices.TFS {
     }
 
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public interface ITfsService {
-        
-        [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ITfsService/GetProjectStatus", ReplyAction="http://tempuri.org/ITfsService/GetProjectStatusResponse")]
-        System.IAsyncResult BeginGetProjectStatus(string tfsServerName, string workItemTypeName, System.AsyncCallback callback, object asyncState);
-        
-        
-        global::System.Collections.ObjectModel.ObservableCollection<TFSServices.TFS.TeamProject> EndGetProjectStatus(System.IAsyncResult result);
-        
-        /// <summary>
-        /// This also returns TeamProject, so build results can only arrive through each project's
-        /// BuildTypes.
-        /// </summary>
-        [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ITfsService/GetBuildStatus", ReplyAction="http://tempuri.org/ITfsService/GetBuildStatusResponse")]
-        System.IAsyncResult BeginGetBuildStatus(string tfsServerName, System.AsyncCallback callback, object asyncState);
-        
-        
-        global::System.Collections.ObjectModel.ObservableCollection<TFSServices.TFS.TeamProject> EndGetBuildStatus(System.IAsyncResult result);
-    }
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     public class GetProjectStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
