@@ -18,6 +18,9 @@ namespace Microsoft.TeamFoundation
         }
     }
 
+    /// <summary>
+    /// Sign-in is not rebuilt, so nothing throws this here.
+    /// </summary>
     public class TeamFoundationServerUnauthorizedException : Exception
     {
     }
