@@ -71,7 +71,7 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
                     }
                     var field = match.Groups[1].Value;
                     var value = match.Groups[2].Success ? Convert.ToString(context[match.Groups[2].Value]) : match.Groups[3].Value;
-                    items = items.Where(i => i.Fields.ContainsKey(field) && string.Equals(i.Fields[field], value, StringComparison.OrdinalIgnoreCase)).ToList();
+                    items = items.Where(i => i.Fields.ContainsKey(field) && string.Equals(i.Fields[field], value, StringComparison.OrdinalIgnoreCase));
                 }
             }
             return items.ToList();
