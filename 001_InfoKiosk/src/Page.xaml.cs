@@ -87,11 +87,11 @@ namespace InfoKiosk
             }
         }
 
-        public string HeaderForegroundColor
+        public Brush HeaderForegroundColor
         {
             get
             {
-                return (string)pageTitle.GetValue(TextBlock.ForegroundProperty);
+                return (Brush)pageTitle.GetValue(TextBlock.ForegroundProperty);
             }
             set
             {
@@ -178,6 +178,9 @@ namespace InfoKiosk
         /// </summary>
         private void LoadConfigCollectionCompleted(object sender, OpenReadCompletedEventArgs e)
         {
+            if (e.Error != null)
+                return;
+
             string configName = this.GetElementValueFromQueryString("Team");
             if (configName == null)
             {
@@ -218,17 +221,24 @@ namespace InfoKiosk
 
         private void LoadInfoControlsCompleted(object sender, OpenReadCompletedEventArgs e)
         {
-            if (e.Result == null)
+            if (e.Error != null || e.Result == null)
                 return;
 
-            // The download stream is parsed synchronously here.
-            XElement definitionXML = XElement.Load(XmlReader.Create(e.Result));
+            // The download stream is parsed synchronously here, then closed.
+            XElement definitionXML;
+            using (Stream definitionStream = e.Result)
+            using (XmlReader definitionReader = XmlReader.Create(definitionStream))
+            {
+                definitionXML = XElement.Load(definitionReader);
+            }
             _infoPages = InfoControlDefinitions(definitionXML);
             // maxPosition is the last valid index. For 5 pages it is 4.
             maxPosition = _infoPages.Count() - 1;
             // Every page carries the DefaultDisplayTime of its enclosing Pages element, so the
-            // first page's value serves for all of them. For example, "10" becomes 10000 ms.
-            defaultDisplayTime = int.Parse(_infoPages[0].DefaultDisplayTime) * 1000;
+            // first page's value serves for all of them. For example, "10" becomes 10000 ms. With
+            // no active page or no DefaultDisplayTime the current interval stays.
+            if (maxPosition >= 0 && _infoPages[0].DefaultDisplayTime != null)
+                defaultDisplayTime = int.Parse(_infoPages[0].DefaultDisplayTime) * 1000;
         }
 
         private void ConfigureScreen(Stream definition, string configurationName)
@@ -239,6 +249,11 @@ namespace InfoKiosk
             var configs = from configuration in _collectionConfig.DescendantsAndSelf("Configuration")
                           where (configuration.Attribute("Active") == null || configuration.Attribute("Active").Value.Equals("true")) && configuration.Attribute("Name").Value.Equals(configurationName)
                           select new XElement(configuration.Element("AppConfig"));
+
+            // An unknown or inactive configuration leaves the screen as it is; GetConfiguration
+            // then returns null and no pages load.
+            if (!configs.Any())
+                return;
 
             // A missing Active attribute casts to null and is treated as true. FontSize and
             // FontFamily are read only when the section is shown.
@@ -287,6 +302,12 @@ namespace InfoKiosk
         /// </summary>
         private void LoadInfoControlCompleted(object sender, OpenReadCompletedEventArgs e)
         {
+            // A component that fails to download is passed over, like a page without one.
+            if (e.Error != null)
+            {
+                position++;
+                return;
+            }
             // Ignores a result that arrives after position has already gone past the last page.
             if (e.Result == null || maxPosition < position)
                 return;
@@ -327,10 +348,10 @@ namespace InfoKiosk
 
                     (a as IInfoPage).Start();
                 }
-                // position moves forward only after an assembly has loaded for a page with a
-                // Title.
-                position++;
             }
+            // position moves forward once the assembly has loaded, also for a page without a
+            // Title, whose component is not shown.
+            position++;
         }
 
         /// <summary>
@@ -339,22 +360,25 @@ namespace InfoKiosk
         /// </summary>
         public void PositionAdvance(object state)
         {
-            if (_infoPages == null)
+            if (_infoPages == null || _infoPages.Count == 0)
                 return;
 
             // Wraps back to the first page after the last one.
             if (position > maxPosition)
                 position = 0;
+            // The UI thread moves position on when a component loads, so the updates queued
+            // below all use this tick's page.
+            int shown = position;
 
             pageTitle.Dispatcher.BeginInvoke(() =>
                 {
-                    this.pageTitle.Text = _infoPages[position].Title;
+                    this.pageTitle.Text = _infoPages[shown].Title;
                 }
             );
 
-            if (_infoPages[position].DisplayTime != null)
+            if (_infoPages[shown].DisplayTime != null)
             {
-                int displayTime = int.Parse(_infoPages[position].DisplayTime) * 1000;
+                int displayTime = int.Parse(_infoPages[shown].DisplayTime) * 1000;
                 // The first tick comes after this page's own DisplayTime, in seconds times 1000.
                 // Later ticks use the default interval until the next Change.
                 pageTimer.Change(displayTime, defaultDisplayTime);
@@ -364,8 +388,9 @@ namespace InfoKiosk
                 pageTimer.Change(defaultDisplayTime, defaultDisplayTime);
             }
 
-            // A page with no Dll or Type shows an empty content area.
-            if (_infoPages[position].Dll != null && _infoPages[position].Type != null)
+            // A page with no Dll or Type shows an empty content area, and as no component loads
+            // for it, position moves on here.
+            if (_infoPages[shown].Dll != null && _infoPages[shown].Type != null)
             {
                 this.Dispatcher.BeginInvoke(LoadInfoControl);
             }
@@ -376,17 +401,18 @@ namespace InfoKiosk
                         contentLocation.Children.Clear();
                     }
                 );
+                position++;
             }
             // Star widths split the bar into done and remaining parts. With maxPosition 3 and
             // position 1, the widths are 2* and 2*, so the bar is half filled.
             positionMarker_Begin.Dispatcher.BeginInvoke(() =>
                 {
-                    this.positionMarker_Begin.Width = new GridLength(position + 1, GridUnitType.Star);
+                    this.positionMarker_Begin.Width = new GridLength(shown + 1, GridUnitType.Star);
                 }
             );
             positionMarker_End.Dispatcher.BeginInvoke(() =>
                 {
-                    this.positionMarker_End.Width = new GridLength(maxPosition - position, GridUnitType.Star);
+                    this.positionMarker_End.Width = new GridLength(maxPosition - shown, GridUnitType.Star);
                 }
             );
             positionIndicator.Dispatcher.BeginInvoke(() =>
@@ -394,7 +420,7 @@ namespace InfoKiosk
                 if (_infoPages != null)
                 {
                     // Shown 1-based. For example, position 0 of 4 pages reads "Page 1 of 4".
-                    this.positionIndicator.Text = String.Format("Page {0} of {1}", position + 1, maxPosition + 1);
+                    this.positionIndicator.Text = String.Format("Page {0} of {1}", shown + 1, maxPosition + 1);
                 }
             }
             );
@@ -442,9 +468,8 @@ namespace InfoKiosk
         }
 
         /// <summary>
-        /// Builds one record per active Page element. Returns null if any page lacks a Component or
-        /// a ComponentParameters element, because First or the member access then throws inside the
-        /// try.
+        /// Builds one record per active Page element. A page without a Component gets no Dll or
+        /// Type, and one without a ComponentParameters element gets no parameters.
         /// </summary>
         private List<PageRecord> InfoControlDefinitions(XElement infoControlDefinitions)
         {
@@ -460,9 +485,9 @@ namespace InfoKiosk
                                 DisplayTime = (string)pageDef.Attribute("DisplayTime"),
                                 Active = (bool?)pageDef.Attribute("Active"),
                                 DefaultDisplayTime = (string)pageDef.Ancestors("Pages").First().Attribute("DefaultDisplayTime"),
-                                Dll = (string)pageDef.Descendants("Component").First().Attribute("Dll"),
-                                Type = (string)pageDef.Descendants("Component").First().Attribute("Type"),
-                                ComponentParameters = from componentParameters in pageDef.Element("ComponentParameters").Elements("Parameter")
+                                Dll = (string)pageDef.Descendants("Component").Attributes("Dll").FirstOrDefault(),
+                                Type = (string)pageDef.Descendants("Component").Attributes("Type").FirstOrDefault(),
+                                ComponentParameters = from componentParameters in pageDef.Elements("ComponentParameters").Elements("Parameter")
                                                       select new ComponentParameter()
                                                       {
                                                           // ComponentParameters stays a deferred query. It is
