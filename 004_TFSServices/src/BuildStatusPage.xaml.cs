@@ -44,6 +44,8 @@ namespace TFSServices
         /// </summary>
         void client_GetBuildStatusCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            // Each Start makes a new client, so its channel is closed once its one call is done.
+            ((TfsServiceClient)sender).CloseAsync();
             try
             {
                 var buildStatus = ((GetBuildStatusCompletedEventArgs) e).Result.ToArray();

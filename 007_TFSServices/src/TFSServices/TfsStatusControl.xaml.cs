@@ -41,8 +41,12 @@ namespace TFSServices
         }
         void client_GetProjectStatusCompleted(object sender, TFSServices.TFS.GetProjectStatusCompletedEventArgs e)
         {
+            // Each Start makes a new client, so its channel is closed once its one call is done.
+            ((TfsServiceClient)sender).CloseAsync();
+            // A failed call leaves the current content as it is.
+            if (e.Error != null)
+                return;
             String workItemTypeName = ComponentParameters.Where(param => param.Key == "TFSWorkItemTypeName").First().Value;
-            // Reading e.Result throws when the service call failed.
             TeamProject[] output = e.Result.ToArray<TeamProject>();
             CreateChart(output, workItemTypeName);
         }
