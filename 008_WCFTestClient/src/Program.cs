@@ -86,13 +86,12 @@ namespace WCFTestClient
 
             try
             {
-                // The result is not displayed, and any exception is discarded, so this test shows
-                // nothing either way.
+                // The result is not displayed, so this test shows nothing unless the call fails.
                 TFS.TeamProject[] teamProjects = client.GetProjectStatus(serverName, workItemTypeName);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                Console.WriteLine("\r\nAn error occured: {0}", ex.Message);
             }
         }
 
