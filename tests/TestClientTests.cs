@@ -7,8 +7,7 @@ using Xunit;
 namespace TfsTool.Tests
 {
     /// <summary>
-    /// Runs the service host of part 005 and the test client of part 008 as processes under Mono,
-    /// as a user would.
+    /// Runs the service host and the test client as processes under Mono, as a user would.
     /// </summary>
     public class TestClientTests : IDisposable
     {
