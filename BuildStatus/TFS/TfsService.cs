@@ -11,18 +11,18 @@ namespace TFSServices.TFS {
         /// Client-side copy of the service's TeamProject. The DataContract Name and Namespace must
         /// match the service's contract, or the members do not deserialize.
         /// </summary>
-        private int ActiveBugsField;
+        private int ActiveItemsField;
         
         /// <summary>
         /// Can arrive null. The page treats null and empty alike.
         /// </summary>
         private System.Collections.ObjectModel.ObservableCollection<TFSServices.TFS.BuildType> BuildTypesField;
         
-        private int ClosedBugsField;
+        private int ClosedItemsField;
         
         private string NameField;
         
-        private int ResolvedBugsField;
+        private int ResolvedItemsField;
 
         /// <summary>
         /// Backs the explicit PropertyChanged accessors below.
@@ -30,15 +30,15 @@ namespace TFSServices.TFS {
         private System.ComponentModel.PropertyChangedEventHandler fieldPropertyChanged;
 
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public int ActiveBugs {
+        public int ActiveItems {
             get {
-                return this.ActiveBugsField;
+                return this.ActiveItemsField;
             }
             set {
                 // Each setter raises PropertyChanged only when the value actually changes.
-                if ((this.ActiveBugsField.Equals(value) != true)) {
-                    this.ActiveBugsField = value;
-                    this.RaisePropertyChanged("ActiveBugs");
+                if ((this.ActiveItemsField.Equals(value) != true)) {
+                    this.ActiveItemsField = value;
+                    this.RaisePropertyChanged("ActiveItems");
                 }
             }
         }
@@ -60,14 +60,14 @@ namespace TFSServices.TFS {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public int ClosedBugs {
+        public int ClosedItems {
             get {
-                return this.ClosedBugsField;
+                return this.ClosedItemsField;
             }
             set {
-                if ((this.ClosedBugsField.Equals(value) != true)) {
-                    this.ClosedBugsField = value;
-                    this.RaisePropertyChanged("ClosedBugs");
+                if ((this.ClosedItemsField.Equals(value) != true)) {
+                    this.ClosedItemsField = value;
+                    this.RaisePropertyChanged("ClosedItems");
                 }
             }
         }
@@ -88,14 +88,14 @@ namespace TFSServices.TFS {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public int ResolvedBugs {
+        public int ResolvedItems {
             get {
-                return this.ResolvedBugsField;
+                return this.ResolvedItemsField;
             }
             set {
-                if ((this.ResolvedBugsField.Equals(value) != true)) {
-                    this.ResolvedBugsField = value;
-                    this.RaisePropertyChanged("ResolvedBugs");
+                if ((this.ResolvedItemsField.Equals(value) != true)) {
+                    this.ResolvedItemsField = value;
+                    this.RaisePropertyChanged("ResolvedItems");
                 }
             }
         }
