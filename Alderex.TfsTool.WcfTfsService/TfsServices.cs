@@ -47,11 +47,11 @@ namespace Alderex.TfsTool.WcfTfsService
                     // With no matching items the project is left out of the result entirely.
                     if (queryResult.Count > 0)
                     {
-                        foreach (WorkItem wit in queryResult)
+                        foreach (WorkItem workItem in queryResult)
                         {
                             // States other than Active, Resolved and Closed are not counted in any
                             // total.
-                            switch (wit.State)
+                            switch (workItem.State)
                             {
                                 case "Active":
                                     active++;
@@ -106,8 +106,8 @@ namespace Alderex.TfsTool.WcfTfsService
                 server.Authenticate();
 
                 var projsService = (ICommonStructureService) server.GetService(typeof (ICommonStructureService));
-                var version = (VersionControlServer) server.GetService(typeof (VersionControlServer));
-                var build = (BuildStore) server.GetService(typeof (BuildStore));
+                var versionControl = (VersionControlServer) server.GetService(typeof (VersionControlServer));
+                var buildStore = (BuildStore) server.GetService(typeof (BuildStore));
 
                 var projects = projsService.ListProjects();
 
@@ -116,19 +116,19 @@ namespace Alderex.TfsTool.WcfTfsService
                     // Every project is listed in the build report even when it has no build types.
                     teamProjects.Add(new TeamProject {Name = proj.Name});
 
-                    var item = version.GetItems("$/" + proj.Name + "/TeamBuildTypes/", VersionSpec.Latest, RecursionType.OneLevel, DeletedState.NonDeleted, ItemType.Folder);
+                    var item = versionControl.GetItems("$/" + proj.Name + "/TeamBuildTypes/", VersionSpec.Latest, RecursionType.OneLevel, DeletedState.NonDeleted, ItemType.Folder);
 
                     if (item.Items.Count() > 0)
                     {
-                        foreach (var i in item.Items)
+                        foreach (var folder in item.Items)
                         {
                             // The folder listing at one level includes the TeamBuildTypes folder
                             // itself, which is not a build type and is skipped.
-                            if (Path.GetFileName(i.ServerItem).Equals("TeamBuildTypes")) continue;
+                            if (Path.GetFileName(folder.ServerItem).Equals("TeamBuildTypes")) continue;
 
                             // The project just added is always the last entry, so its build types
                             // are reached through the last index.
-                            var buildType = teamProjects[teamProjects.Count() - 1].BuildTypes.Find(buildTypeObj => buildTypeObj.Name == Path.GetFileName(i.ServerItem));
+                            var buildType = teamProjects[teamProjects.Count() - 1].BuildTypes.Find(buildTypeObj => buildTypeObj.Name == Path.GetFileName(folder.ServerItem));
 
                             // A build type is created only once per name; a later item with the
                             // same name reuses it and its streak continues from the stored values.
@@ -136,14 +136,14 @@ namespace Alderex.TfsTool.WcfTfsService
                             {
                                 buildType = new BuildType
                                                 {
-                                                    Name = Path.GetFileName(i.ServerItem), 
+                                                    Name = Path.GetFileName(folder.ServerItem), 
                                                     Status = "N/A", 
                                                     NumberOfConsecutiveBuilds = 0
                                                 };
                                 teamProjects[teamProjects.Count() - 1].BuildTypes.Add(buildType);
                             }
 
-                            var buildStatus = build.GetListOfBuilds(proj.Name, buildType.Name);
+                            var buildStatus = buildStore.GetListOfBuilds(proj.Name, buildType.Name);
 
                             // An empty start status never equals a real build status, so the first
                             // build always resets the count to zero before adding one.
