@@ -61,8 +61,8 @@ namespace WCFTestClient
                     {
                         Console.WriteLine("Project name: {0}", teamProject.Name);
 
-                        foreach (TFS.BuildType build in teamProject.BuildTypes)
-                            Console.WriteLine("\tBuild : {0} is in '{1}' state.", build.Name, build.Status);
+                        foreach (TFS.BuildType buildType in teamProject.BuildTypes)
+                            Console.WriteLine("\tBuild : {0} is in '{1}' state.", buildType.Name, buildType.Status);
                     }
                 }
                 else
@@ -87,7 +87,7 @@ namespace WCFTestClient
             try
             {
                 // The result is not displayed, so this test shows nothing unless the call fails.
-                TFS.TeamProject[] teamProjects = client.GetProjectStatus(serverName, workItemTypeName);
+                client.GetProjectStatus(serverName, workItemTypeName);
             }
             catch (Exception ex)
             {
