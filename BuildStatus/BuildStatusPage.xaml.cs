@@ -106,12 +106,12 @@ namespace TFSServices
                         if (!isFirstBuild)
                         {
                             buildStatusControl.Header.Height = new GridLength(0);
-                            actualControlSize = (int)(80);
+                            actualControlSize = 80;
                         }
                         else
                         {
                             isFirstBuild = false;
-                            actualControlSize = (int)(117);
+                            actualControlSize = 117;
                         }
                         // Overflow is tested with the scaled height. For example, with
                         // columnHeight 600, controlTop 560 and scale 0.8, an 80 tile needs 64: 624
@@ -122,7 +122,7 @@ namespace TFSServices
                             buildStatusControl.Header.Height = new GridLength(37);
                             controlLeft++;
                             controlTop = 0;
-                            actualControlSize = (int)(117);
+                            actualControlSize = 117;
                         }
                         buildStatusControl.SetValue(Canvas.TopProperty, (double) controlTop);
                         // Columns are columnWidth apart plus a 10 gap, the same gap

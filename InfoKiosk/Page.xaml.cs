@@ -316,9 +316,9 @@ namespace InfoKiosk
 
             if (asm != null && _infoPages[position].Title != null)
             {
-                var a = asm.CreateInstance(_infoPages[position].Type);
+                var component = asm.CreateInstance(_infoPages[position].Type);
 
-                FrameworkElement infoPageControl = a as FrameworkElement;
+                FrameworkElement infoPageControl = component as FrameworkElement;
                 if (infoPageControl != null)
                 {
                     contentLocation.Dispatcher.BeginInvoke(() =>
@@ -329,15 +329,15 @@ namespace InfoKiosk
                     );
                     // The component may start with no parameter list, so one is created before the
                     // configured parameters are copied in.
-                    if ((a as IInfoPage).ComponentParameters == null)
+                    if ((component as IInfoPage).ComponentParameters == null)
                     {
-                        (a as IInfoPage).ComponentParameters = new List<IComponentParameter>();
+                        (component as IInfoPage).ComponentParameters = new List<IComponentParameter>();
                     }
                     // The configured parameters are copied into new ComponentParameter objects,
                     // not shared with the page record.
                     foreach (ComponentParameter parameter in _infoPages[position].ComponentParameters)
                     {
-                        (a as IInfoPage).ComponentParameters.Add(
+                        (component as IInfoPage).ComponentParameters.Add(
                             new ComponentParameter
                             {
                                 Key = parameter.Key,
@@ -346,7 +346,7 @@ namespace InfoKiosk
                         );
                     }
 
-                    (a as IInfoPage).Start();
+                    (component as IInfoPage).Start();
                 }
             }
             // position moves forward once the assembly has loaded, also for a page without a

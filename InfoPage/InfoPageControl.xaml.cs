@@ -39,10 +39,10 @@ namespace InfoPage
             VideoTimeline.Completed += new EventHandler(storyboard_completed);
 
             //the property your looking for will be the 'Value' of the parameter with the 'Key' name
-            string v = ComponentParameters.Where(param => param.Key == "MessageToShow").First().Value;
+            string messageToShow = ComponentParameters.Where(param => param.Key == "MessageToShow").First().Value;
 
             // Empty segments are kept, so "a;;b" gives three messages, one blank.
-            messages = v.Split(';');
+            messages = messageToShow.Split(';');
         }
 
         private void Page_Loaded(object sender, EventArgs e)

@@ -31,13 +31,13 @@ namespace TFSServices
             // First() throws InvalidOperationException when no parameter has this key. The same
             // holds for TFSServer and TFSWorkItemTypeName.
             String serviceEP = ComponentParameters.Where(param => param.Key == "TFSServiceURI").First().Value;
-            TfsServiceClient infoKioskService = new TfsServiceClient(binding, new EndpointAddress(serviceEP));
+            TfsServiceClient client = new TfsServiceClient(binding, new EndpointAddress(serviceEP));
             String tfsServer = ComponentParameters.Where(param => param.Key == "TFSServer").First().Value;
             String workItemTypeName = ComponentParameters.Where(param => param.Key == "TFSWorkItemTypeName").First().Value;
             // The handler is attached before the call starts, so the completion event cannot be
             // missed.
-            infoKioskService.GetProjectStatusCompleted += new EventHandler<TFSServices.TFS.GetProjectStatusCompletedEventArgs>(client_GetProjectStatusCompleted);
-            infoKioskService.GetProjectStatusAsync(tfsServer,workItemTypeName);
+            client.GetProjectStatusCompleted += new EventHandler<TFSServices.TFS.GetProjectStatusCompletedEventArgs>(client_GetProjectStatusCompleted);
+            client.GetProjectStatusAsync(tfsServer,workItemTypeName);
         }
         void client_GetProjectStatusCompleted(object sender, TFSServices.TFS.GetProjectStatusCompletedEventArgs e)
         {
@@ -47,8 +47,8 @@ namespace TFSServices
             if (e.Error != null)
                 return;
             String workItemTypeName = ComponentParameters.Where(param => param.Key == "TFSWorkItemTypeName").First().Value;
-            TeamProject[] output = e.Result.ToArray<TeamProject>();
-            CreateChart(output, workItemTypeName);
+            TeamProject[] teamProjects = e.Result.ToArray<TeamProject>();
+            CreateChart(teamProjects, workItemTypeName);
         }
         private List<IComponentParameter> componentParameters;
         public List<IComponentParameter> ComponentParameters
@@ -94,8 +94,8 @@ namespace TFSServices
             // Expects this control's direct parent to be a StackPanel. Any other parent makes the
             // cast null. The chart is 20 pixels smaller in each direction, e.g. a 600x400 panel
             // gives a 580x380 chart.
-            int height = (int)((LayoutRoot.Parent as TfsStatusControl).Parent as StackPanel).ActualHeight;
-            int width = (int)((LayoutRoot.Parent as TfsStatusControl).Parent as StackPanel).ActualWidth;
+            int height = (int)(Parent as StackPanel).ActualHeight;
+            int width = (int)(Parent as StackPanel).ActualWidth;
             chart.Width = width - 20;
             chart.Height = height - 20;
 
